@@ -1,0 +1,21 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class AuthorsMenuTest : GameTest {
+	[Fact]
+	public void CreditsShowInTheirFontAndBackCloses() {
+		int ends = 0;
+		new AuthorsMenu(() => ends++);
+		Engine.Run(0.6f);
+		Assert.Contains("Music", Texts());
+		TextMesh credits = Object.FindObjectsOfType<TextMesh>().Single(t => t.text.StartsWith("Thaxted (Holst) Kevin MacLeod\n"));
+		Assert.Equal("Fonts/TextFontEn", credits.font.name);
+
+		Engine.Touch(540, 271, true);
+		Assert.NotNull(Picture("Textures/Interface/ButtonPushed"));
+		Assert.Contains("sound Sounds/Click", Printed(() => Engine.Touch(540, 271, false)));
+		Assert.Equal(1, ends);
+		Engine.Run(0.6f);
+	}
+}
