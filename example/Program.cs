@@ -5,6 +5,7 @@ using System.Linq;
 using UnityEngine;
 
 new GameObject("UpdateController").AddComponent<UpdateController>();
+// A first step, so that UpdateController starts before the first command.
 Engine.Run(Time.fixedDeltaTime);
 
 Actions.VoidVoid onEnd = delegate { Debug.Log("onEnd"); };

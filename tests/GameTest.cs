@@ -12,6 +12,7 @@ using Xunit;
 /// </summary>
 public abstract class GameTest : System.IDisposable {
 	static GameTest() {
+		// One UpdateController for all the tests, started by a first step.
 		new GameObject("UpdateController").AddComponent<UpdateController>();
 		Engine.Run(Time.fixedDeltaTime);
 	}
