@@ -44,9 +44,7 @@ public class AchievmentGotMenu {
 
 		objects.Add(new GUIText(AchievmentController.GetReward(achievment).ToString(), -0.2f + deltaLayer, new Vector2(0, -2.1f), new Vector2(0.2f, 0.2f), GUIText.FontName.Font6, true, TextAnchor.MiddleCenter, false));
 
-		// Unlike the other parts this layer subtracts deltaLayer, so a nonzero deltaLayer moves
-		// the label the opposite way.
-		GUIText takeText = new GUIText(Settings.GetText("Take"), -0.1f - deltaLayer, new Vector2(0, -7.1f), new Vector2(0.35f, 0.35f), GUIText.FontName.Font5, false, TextAnchor.MiddleCenter, false);
+		GUIText takeText = new GUIText(Settings.GetText("Take"), -0.1f + deltaLayer, new Vector2(0, -7.1f), new Vector2(0.35f, 0.35f), GUIText.FontName.Font5, false, TextAnchor.MiddleCenter, false);
 		objects.Add(takeText);
 
 		GUIButton take = new GUIButton("Textures/Interface/Button", -0.2f + deltaLayer, new Vector2(0, -7.15f), new Vector2(-1, -1), true, null, null, null, null);

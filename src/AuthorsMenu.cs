@@ -27,7 +27,7 @@ public class AuthorsMenu {
 		// by slides.
 		new SlideController(0, 0, SlideController.Mode.ReadOnly, 3);
 
-		black = new GUIImageAlpha("Textures/Black", -1.1f + deltaLayer, new Vector2(0, 0), new Vector2(CameraController.widthInMeters, CameraController.heightInMeters), true, false);
+		black = new GUIImageAlpha("Textures/Black", -1.1f - deltaLayer, new Vector2(0, 0), new Vector2(CameraController.widthInMeters, CameraController.heightInMeters), true, false);
 		black.color = new Color(1, 1, 1, 0);
 		black.isClickable = true;
 

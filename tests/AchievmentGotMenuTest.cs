@@ -1,15 +1,20 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class AchievmentGotMenuTest : GameTest {
-	[Fact]
-	public void TakeClosesThePopUpAndTheNextQueuedOneGrowsIn() {
+	// Under a layer offset the Take label stays in front of its button.
+	[Theory]
+	[InlineData(0f)]
+	[InlineData(1f)]
+	public void TakeClosesThePopUpAndTheNextQueuedOneGrowsIn(float deltaLayer) {
 		int ends = 0;
-		MenusController.AddQueuedMenu(delegate { new AchievmentGotMenu("FirstWin", () => ends++); });
-		MenusController.AddQueuedMenu(delegate { new AchievmentGotMenu("LongWord", () => ends++); });
+		MenusController.AddQueuedMenu(delegate { new AchievmentGotMenu("FirstWin", () => ends++, deltaLayer); });
+		MenusController.AddQueuedMenu(delegate { new AchievmentGotMenu("LongWord", () => ends++, deltaLayer); });
 		Engine.Run(0.6f);
 		Assert.Equal(new[] { "Achievement got!", "Win your first level", "Reward", "50", "Take" }, Texts());
 		Assert.Equal(0.7f, Picture("Textures/Black").material.color.a, 3);
+		Assert.True(Object.FindObjectsOfType<TextMesh>().Single(t => t.text == "Take").transform.position.z > Picture("Textures/Interface/Button").transform.position.z);
 
 		Assert.Contains("sound Sounds/Click", Printed(() => Tap(540, 502)));
 		Assert.Equal(1, ends);

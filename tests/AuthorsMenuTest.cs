@@ -3,10 +3,13 @@ using UnityEngine;
 using Xunit;
 
 public class AuthorsMenuTest : GameTest {
-	[Fact]
-	public void CreditsShowInTheirFontAndBackCloses() {
+	// Under a layer offset the dimmer stays behind the window and Back still takes the touch.
+	[Theory]
+	[InlineData(0f)]
+	[InlineData(0.5f)]
+	public void CreditsShowInTheirFontAndBackCloses(float deltaLayer) {
 		int ends = 0;
-		new AuthorsMenu(() => ends++);
+		new AuthorsMenu(() => ends++, deltaLayer);
 		Engine.Run(0.6f);
 		Assert.Contains("Music", Texts());
 		TextMesh credits = Object.FindObjectsOfType<TextMesh>().Single(t => t.text.StartsWith("Thaxted (Holst) Kevin MacLeod\n"));
