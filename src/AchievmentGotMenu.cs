@@ -115,6 +115,9 @@ public class AchievmentGotMenu {
 		allSize = Mathf.Min(allSize, 1);
 		Scale(allSize);
 		instance = null;
+		// The closing menu takes no more touches, so a second tap while it shrinks cannot close it again.
+		foreach (GUIObject o in objects)
+			o.isClickable = false;
 		MenusController.RemoveQueuedMenu();
 
 		// onEnd runs at once, before the shrink animation finishes.

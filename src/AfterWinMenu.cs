@@ -150,6 +150,9 @@ public class AfterWinMenu {
 		allSize = Mathf.Min(allSize, 1);
 		Scale(allSize);
 		instance = null;
+		// The closing menu takes no more touches, so a second tap while it shrinks cannot close it again.
+		foreach (GUIObject o in objects)
+			o.isClickable = false;
 
 		if (onEnd != null && useOnEnd)
 			onEnd();

@@ -113,6 +113,9 @@ public class AuthorsMenu {
 		allSize = Mathf.Min(allSize, 1);
 		Scale(allSize);
 		instance = null;
+		// The closing menu takes no more touches, so a second tap while it shrinks cannot close it again.
+		foreach (GUIObject o in objects)
+			o.isClickable = false;
 		// onEnd runs when closing starts, not after the shrink ends.
 		if (onEnd != null)
 			onEnd();

@@ -17,6 +17,8 @@ public class AchievmentGotMenuTest : GameTest {
 		Assert.True(Object.FindObjectsOfType<TextMesh>().Single(t => t.text == "Take").transform.position.z > Picture("Textures/Interface/Button").transform.position.z);
 
 		Assert.Contains("sound Sounds/Click", Printed(() => Tap(540, 502)));
+		// A second tap on the shrinking button does not close it again.
+		Tap(540, 540);
 		Assert.Equal(1, ends);
 		Engine.Run(1.2f);
 		Assert.Equal(new[] { "Achievement got!", "Make a word of seven letters", "Reward", "100", "Take" }, Texts());

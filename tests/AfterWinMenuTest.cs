@@ -5,7 +5,7 @@ public class AfterWinMenuTest : GameTest {
 	int ends;
 
 	/// <summary>
-	/// Shows the results of a won level, taps at the pixel given and returns what that printed.
+	/// Shows the results of a won level, taps twice at the pixel given and returns what that printed.
 	/// </summary>
 	string Close(int level, float x, float y) {
 		Settings.level = level;
@@ -14,7 +14,7 @@ public class AfterWinMenuTest : GameTest {
 		Engine.Run(0.6f);
 		Assert.Contains("Level " + (level + 1), Texts());
 		WordsController board = WordsController.instance;
-		string printed = Printed(() => Tap(x, y));
+		string printed = Printed(() => { Tap(x, y); Tap(x, y); });
 		Assert.Null(WinMenu.instance);
 		Assert.NotNull(WordsController.instance);
 		Assert.NotSame(board, WordsController.instance);

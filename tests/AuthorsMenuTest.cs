@@ -18,6 +18,8 @@ public class AuthorsMenuTest : GameTest {
 		Engine.Touch(540, 271, true);
 		Assert.NotNull(Picture("Textures/Interface/ButtonPushed"));
 		Assert.Contains("sound Sounds/Click", Printed(() => Engine.Touch(540, 271, false)));
+		// A second tap on the shrinking button does not close it again.
+		Tap(540, 320);
 		Assert.Equal(1, ends);
 		Engine.Run(0.6f);
 	}
