@@ -36,14 +36,14 @@ public class AfterWinMenu {
 		}
 
 		if(stars > 1) {
-			GUIImage star1 = new GUIImage("Textures/Interface/AfterWinMenu/Star", -0.9f - deltaLayer, new Vector2(0, 7.87f), new Vector2(-1, -1), false);
-			objects.Add(star1);
+			GUIImage star2 = new GUIImage("Textures/Interface/AfterWinMenu/Star", -0.9f - deltaLayer, new Vector2(0, 7.87f), new Vector2(-1, -1), false);
+			objects.Add(star2);
 		}
 
 		if (stars > 2) {
-			GUIImage star1 = new GUIImage("Textures/Interface/AfterWinMenu/Star", -0.9f - deltaLayer, new Vector2(4.7f, 6.28f), new Vector2(-1, -1), false);
-			star1.gameObject.transform.rotation = Quaternion.Euler(90, 26.61f, 0);
-			objects.Add(star1);
+			GUIImage star3 = new GUIImage("Textures/Interface/AfterWinMenu/Star", -0.9f - deltaLayer, new Vector2(4.7f, 6.28f), new Vector2(-1, -1), false);
+			star3.gameObject.transform.rotation = Quaternion.Euler(90, 26.61f, 0);
+			objects.Add(star3);
 		}
 
 		GUIText scoreText = new GUIText(score.ToString(), -0.5f - deltaLayer, new Vector2(0, 2.38f), new Vector2(0.3f, 0.3f), GUIText.FontName.Font5, false, TextAnchor.MiddleCenter, false);
