@@ -46,14 +46,11 @@ public class AfterWinMenu {
 			objects.Add(star3);
 		}
 
-		GUIText scoreText = new GUIText(score.ToString(), -0.5f - deltaLayer, new Vector2(0, 2.38f), new Vector2(0.3f, 0.3f), GUIText.FontName.Font5, false, TextAnchor.MiddleCenter, false);
-		objects.Add(scoreText);
+		objects.Add(new GUIText(score.ToString(), -0.5f - deltaLayer, new Vector2(0, 2.38f), new Vector2(0.3f, 0.3f), GUIText.FontName.Font5, false, TextAnchor.MiddleCenter, false));
 
-		GUIText movesText = new GUIText(Settings.GetText("Moves") + ": " + moves, -0.5f - deltaLayer, new Vector2(-7.32f, 0.27f), new Vector2(0.2f, 0.2f), GUIText.FontName.Font5, false, TextAnchor.UpperLeft, false);
-		objects.Add(movesText);
+		objects.Add(new GUIText(Settings.GetText("Moves") + ": " + moves, -0.5f - deltaLayer, new Vector2(-7.32f, 0.27f), new Vector2(0.2f, 0.2f), GUIText.FontName.Font5, false, TextAnchor.UpperLeft, false));
 
-		GUIText bestWordText = new GUIText(Settings.GetText("BestWord") + ": " + bestWord, -0.5f - deltaLayer, new Vector2(-7.32f, -1.75f), new Vector2(0.2f, 0.2f), GUIText.FontName.Font5, false, TextAnchor.UpperLeft, false);
-		objects.Add(bestWordText);
+		objects.Add(new GUIText(Settings.GetText("BestWord") + ": " + bestWord, -0.5f - deltaLayer, new Vector2(-7.32f, -1.75f), new Vector2(0.2f, 0.2f), GUIText.FontName.Font5, false, TextAnchor.UpperLeft, false));
 
 		GUIButton back = new GUIButton("Textures/Interface/AfterWinMenu/Back", -0.7f - deltaLayer, new Vector2(4.08f, -6.55f), new Vector2(-1, -1), true, null, null, null, null);
 		back.OnButtonDown = delegate {
