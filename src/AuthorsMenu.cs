@@ -96,8 +96,7 @@ public class AuthorsMenu {
 				Scale(allSize);
 			}
 
-			// The dimmer fades to 0.7 over the first 0.35 s while the window grows to full size in
-			// 0.5 s.
+			// The dimmer fades to 0.7 while the window grows to full size in 0.5 s.
 			black.color = new Color(1, 1, 1, Mathf.Min(allSize * 0.7f, 0.7f));
 		});
 	}
