@@ -89,8 +89,8 @@ public class AchievmentGotMenu {
 				Scale(allSize);
 			}
 
-			// sizes[0] is the light's full size, the larger screen side squared, so the dimmer
-			// stays a square covering the screen even while the light is scaled down.
+			// sizes[0] is the light's full size, a square as wide as the larger screen side, so the
+			// dimmer stays a square covering the screen even while the light is scaled down.
 			black.sizeInMeters = sizes[0];
 			black.color = new Color(1, 1, 1, Mathf.Min(allSize * 0.7f, 0.7f));
 

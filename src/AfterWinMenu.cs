@@ -25,8 +25,8 @@ public class AfterWinMenu {
 		objects.Add(new GUIText(Settings.GetText("Level") + " " + (level + 1), -0.5f - deltaLayer, new Vector2(0, 13.05f), new Vector2(0.3f, 0.3f), GUIText.FontName.Font5, false, TextAnchor.MiddleCenter, false));
 		objects.Add(new GUIImage("Textures/Interface/AfterWinMenu/Window", -1f - deltaLayer, new Vector2(0, 0), new Vector2(-1, -1), true));
 
-		// Stars are added only for the count earned, so objects and the captured sizes list differ
-		// in length from level to level; 3 or more shows all three.
+		// Stars are added only for the count earned, so objects and the sizes captured from it
+		// differ in length from level to level; 3 or more shows all three.
 		if(stars > 0) {
 			GUIImage star1 = new GUIImage("Textures/Interface/AfterWinMenu/Star", -0.9f - deltaLayer, new Vector2(-4.675f, 6.28f), new Vector2(-1, -1), false);
 			// The side stars are tilted about the Y axis of the image, left one to about 333
